@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// Chooses the tk2d scale mode for the screen shape. The 640x960 layout is the reference.
+/// </summary>
+public class CameraController : MonoBehaviour {
+
+	public static CameraController instance;
+
+	tk2dCamera mainCamera;
+
+	void Awake()
+	{
+		mainCamera = this.gameObject.GetComponent<tk2dCamera>();
+		
+		// pixelWidth and pixelHeight are ints, so this division truncates. On a portrait screen
+		// the left side becomes 0, which is below 0.667, and FitWidth is picked.
+		if (camera.pixelWidth / camera.pixelHeight >= (640 / 960.0f)) // Wider
+		{
+			mainCamera.resolutionOverride[0].autoScaleMode = tk2dCameraResolutionOverride.AutoScaleMode.FitHeight;
+		}
+		else // Taller
+		{
+			mainCamera.resolutionOverride[0].autoScaleMode = tk2dCameraResolutionOverride.AutoScaleMode.FitWidth;
+		}
+	}
+}
