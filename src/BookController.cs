@@ -699,15 +699,13 @@ public class BookController : MonoBehaviour {
             }
         }        
         if (MonsterNum == 44) {
-            // The checks here use 3400 as the attack threshold and 3000 as the defence threshold,
-            // while the formula subtracts 3000 from Attack and 3400 from Defind.
-            if (System.Convert.ToInt32(Attack) > 3400 && System.Convert.ToInt32(Attack) < 63000 && System.Convert.ToInt32(Defind) < 3000) {
+            if (System.Convert.ToInt32(Attack) > 3000 && System.Convert.ToInt32(Attack) < 63000 && System.Convert.ToInt32(Defind) < 3400) {
                 SurplusHP = ((int)(System.Math.Ceiling(60000 / (System.Convert.ToDouble(Attack) - 3000)) - 1)) * (3400 - System.Convert.ToInt32(Defind));
             }
-            if (System.Convert.ToInt32(Attack) > 3400 && System.Convert.ToInt32(Attack) < 63000 && System.Convert.ToInt32(Defind) >= 3000 || System.Convert.ToInt32(Attack) >= 63000) {
+            if (System.Convert.ToInt32(Attack) > 3000 && System.Convert.ToInt32(Attack) < 63000 && System.Convert.ToInt32(Defind) >= 3400 || System.Convert.ToInt32(Attack) >= 63000) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 3400) {
+            if (System.Convert.ToInt32(Attack) <= 3000) {
                 SurplusHP = 999999;
             }
         }

@@ -13,9 +13,8 @@ public class CameraController : MonoBehaviour {
 	{
 		mainCamera = this.gameObject.GetComponent<tk2dCamera>();
 		
-		// pixelWidth and pixelHeight are ints, so this division truncates. On a portrait screen
-		// the left side becomes 0, which is below 0.667, and FitWidth is picked.
-		if (camera.pixelWidth / camera.pixelHeight >= (640 / 960.0f)) // Wider
+		// The screen's ratio is taken in floating point and compared with 640:960.
+		if ((float)camera.pixelWidth / camera.pixelHeight >= (640 / 960.0f)) // Wider
 		{
 			mainCamera.resolutionOverride[0].autoScaleMode = tk2dCameraResolutionOverride.AutoScaleMode.FitHeight;
 		}

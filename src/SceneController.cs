@@ -27,7 +27,7 @@ public class SceneController : MonoBehaviour
 	void Start () 
 	{
 		BackgroundMusicController.Instance.Play (TitleBGM);
-		if(PlayerPrefsController.Instance.bgMusicState==BGMusicState.off) {
+		if(PlayerPrefsController.Instance.bgMusicState==AudioState.turnOff) {
 			musicpic.GetComponent<tk2dSlicedSprite>().SetSprite("声音关");
 		} else {
 			musicpic.GetComponent<tk2dSlicedSprite>().SetSprite("声音开");
@@ -48,7 +48,7 @@ public class SceneController : MonoBehaviour
 	}
 
 	void CheckSound() {
-		if(PlayerPrefsController.Instance.bgMusicState==BGMusicState.off) {
+		if(PlayerPrefsController.Instance.bgMusicState==AudioState.turnOff) {
 			musicpic.GetComponent<tk2dSlicedSprite>().SetSprite("声音关");
 		} else {
 			musicpic.GetComponent<tk2dSlicedSprite>().SetSprite("声音开");
@@ -261,6 +261,7 @@ public class SceneController : MonoBehaviour
 
 	void Record1()
 	{
+		RecordScene.SetActive (false);
 		isattention = false;
 		this.TitleScene.SetActive (false);
 		GameScene.SetActive (true);
@@ -271,6 +272,7 @@ public class SceneController : MonoBehaviour
 		// Loading the second save does nothing unless issave2 was read as true in Start. The
 		// record panel then stays open and isattention stays set.
 		if(issave2) {
+			RecordScene.SetActive (false);
 			isrecord2 = true;
 			isattention = false;
 			this.TitleScene.SetActive (false);
