@@ -80,10 +80,12 @@ public class JobTests : GameTest
 		Start(keepPrefs: true);
 		Click("RestartButton");
 		Assert.True(Live("RecordScene"));
-		Click("recordquit", "RestartButton", "Record2");
+		Click("recordquit");
+		Assert.False(Live("RecordScene"));
+		Click("RestartButton", "Record2");
 		Assert.True(Live("RecordScene") && !Live("GameScene"));
 		Click("Record1");
-		Assert.True(Live("GameScene") && !Live("TitleScene") && !Live("RecordScene"));
+		Assert.True(Live("GameScene") && !Live("TitleScene") && !scene.objects["RecordScene"].activeSelf);
 		Assert.Equal(new[] { 2000, 10, 10, 20 }, new[] { GameController.HP, GameController.Attack, GameController.Defind, GameController.Money });
 	}
 
