@@ -440,272 +440,272 @@ public class BookController : MonoBehaviour {
         if (MonsterNum == 21) {
             // Attack must be above the monster's defence so the divisor is positive. The upper
             // bound is the attack at which the hero kills in one hit.
-            if (System.Convert.ToInt32(Attack) > 1 && System.Convert.ToInt32(Attack) < 51 && System.Convert.ToInt32(Defind) < 20) {
-                SurplusHP = ((int)(System.Math.Ceiling(50 / (System.Convert.ToDouble(Attack) - 1)) - 1)) * (20 - System.Convert.ToInt32(Defind));
+            if (Attack > 1 && Attack < 51 && Defind < 20) {
+                SurplusHP = ((int)(System.Math.Ceiling(50 / (System.Convert.ToDouble(Attack) - 1)) - 1)) * (20 - Defind);
             }
             // When the hero kills in one hit, or his defence is at least the monster's attack, no
             // damage is taken. && binds tighter than ||, so the second case applies regardless of
             // the defence value.
-            if (System.Convert.ToInt32(Attack) > 1 && System.Convert.ToInt32(Attack) < 51 && System.Convert.ToInt32(Defind) >= 20 || System.Convert.ToInt32(Attack) >= 51) {
+            if (Attack > 1 && Attack < 51 && Defind >= 20 || Attack >= 51) {
                 SurplusHP = 0;
             }
             // When Attack is at or below the monster's defence, the hero can never hurt the
             // monster, so 999999 is used as a "cannot win" marker.
-            if (System.Convert.ToInt32(Attack) <= 1) {
+            if (Attack <= 1) {
                 SurplusHP = 999999;
             }
         }        
         if (MonsterNum == 22) {
-            if (System.Convert.ToInt32(Attack) > 2 && System.Convert.ToInt32(Attack) < 72 && System.Convert.ToInt32(Defind) < 25) {
-                SurplusHP = ((int)(System.Math.Ceiling(70 / (System.Convert.ToDouble(Attack) - 2)) - 1)) * (25 - System.Convert.ToInt32(Defind));
+            if (Attack > 2 && Attack < 72 && Defind < 25) {
+                SurplusHP = ((int)(System.Math.Ceiling(70 / (System.Convert.ToDouble(Attack) - 2)) - 1)) * (25 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 2 && System.Convert.ToInt32(Attack) < 72 && System.Convert.ToInt32(Defind) >= 25 || System.Convert.ToInt32(Attack) >= 72) {
+            if (Attack > 2 && Attack < 72 && Defind >= 25 || Attack >= 72) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 2) {
+            if (Attack <= 2) {
                 SurplusHP = 999999;
             }
         }       
         if (MonsterNum == 23) {
-            if (System.Convert.ToInt32(Attack) > 10 && System.Convert.ToInt32(Attack) < 210 && System.Convert.ToInt32(Defind) < 35) {
-                SurplusHP = ((int)(System.Math.Ceiling(200 / (System.Convert.ToDouble(Attack) - 10)) - 1)) * (35 - System.Convert.ToInt32(Defind));
+            if (Attack > 10 && Attack < 210 && Defind < 35) {
+                SurplusHP = ((int)(System.Math.Ceiling(200 / (System.Convert.ToDouble(Attack) - 10)) - 1)) * (35 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 10 && System.Convert.ToInt32(Attack) < 210 && System.Convert.ToInt32(Defind) >= 35 || System.Convert.ToInt32(Attack) >= 210) {
+            if (Attack > 10 && Attack < 210 && Defind >= 35 || Attack >= 210) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 10) {
+            if (Attack <= 10) {
                 SurplusHP = 999999;
             }
         }        
         if (MonsterNum == 24) {
-            if (System.Convert.ToInt32(Attack) > 5 && System.Convert.ToInt32(Attack) < 105 && System.Convert.ToInt32(Defind) < 25) {
-                SurplusHP = ((int)(System.Math.Ceiling(100 / (System.Convert.ToDouble(Attack) - 5)) - 1)) * (25 - System.Convert.ToInt32(Defind));
+            if (Attack > 5 && Attack < 105 && Defind < 25) {
+                SurplusHP = ((int)(System.Math.Ceiling(100 / (System.Convert.ToDouble(Attack) - 5)) - 1)) * (25 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 5 && System.Convert.ToInt32(Attack) < 105 && System.Convert.ToInt32(Defind) >= 25 || System.Convert.ToInt32(Attack) >= 105) {
+            if (Attack > 5 && Attack < 105 && Defind >= 25 || Attack >= 105) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 5) {
+            if (Attack <= 5) {
                 SurplusHP = 999999;
             }
         }
         if (MonsterNum == 25) {
-            if (System.Convert.ToInt32(Attack) > 45 && System.Convert.ToInt32(Attack) < 345 && System.Convert.ToInt32(Defind) < 75) {
-                SurplusHP = ((int)(System.Math.Ceiling(300 / (System.Convert.ToDouble(Attack) - 45)) - 1)) * (75 - System.Convert.ToInt32(Defind));
+            if (Attack > 45 && Attack < 345 && Defind < 75) {
+                SurplusHP = ((int)(System.Math.Ceiling(300 / (System.Convert.ToDouble(Attack) - 45)) - 1)) * (75 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 45 && System.Convert.ToInt32(Attack) < 345 && System.Convert.ToInt32(Defind) >= 75 || System.Convert.ToInt32(Attack) >= 345) {
+            if (Attack > 45 && Attack < 345 && Defind >= 75 || Attack >= 345) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 45) {
+            if (Attack <= 45) {
                 SurplusHP = 999999;
             }
         }
         if (MonsterNum == 26) {
-            if (System.Convert.ToInt32(Attack) > 25 && System.Convert.ToInt32(Attack) < 150 && System.Convert.ToInt32(Defind) < 50) {
-                SurplusHP = ((int)(System.Math.Ceiling(125 / (System.Convert.ToDouble(Attack) - 25)) - 1)) * (50 - System.Convert.ToInt32(Defind));
+            if (Attack > 25 && Attack < 150 && Defind < 50) {
+                SurplusHP = ((int)(System.Math.Ceiling(125 / (System.Convert.ToDouble(Attack) - 25)) - 1)) * (50 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 25 && System.Convert.ToInt32(Attack) < 150 && System.Convert.ToInt32(Defind) >= 50 || System.Convert.ToInt32(Attack) >= 150) {
+            if (Attack > 25 && Attack < 150 && Defind >= 50 || Attack >= 150) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 25) {
+            if (Attack <= 25) {
                 SurplusHP = 999999;
             }
         }
         if (MonsterNum == 27) {
-            if (System.Convert.ToInt32(Attack) > 330 && System.Convert.ToInt32(Attack) < 1230 && System.Convert.ToInt32(Defind) < 450) {
-                SurplusHP = ((int)(System.Math.Ceiling(900 / (System.Convert.ToDouble(Attack) - 330)) - 1)) * (450 - System.Convert.ToInt32(Defind));
+            if (Attack > 330 && Attack < 1230 && Defind < 450) {
+                SurplusHP = ((int)(System.Math.Ceiling(900 / (System.Convert.ToDouble(Attack) - 330)) - 1)) * (450 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 330 && System.Convert.ToInt32(Attack) < 1230 && System.Convert.ToInt32(Defind) >= 450 || System.Convert.ToInt32(Attack) >= 1230) {
+            if (Attack > 330 && Attack < 1230 && Defind >= 450 || Attack >= 1230) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 330) {
+            if (Attack <= 330) {
                 SurplusHP = 999999;
             }
         }        
         if (MonsterNum == 28) {
-            if (System.Convert.ToInt32(Attack) > 5 && System.Convert.ToInt32(Attack) < 115 && System.Convert.ToInt32(Defind) < 25) {
-                SurplusHP = ((int)(System.Math.Ceiling(110 / (System.Convert.ToDouble(Attack) - 5)) - 1)) * (25 - System.Convert.ToInt32(Defind));
+            if (Attack > 5 && Attack < 115 && Defind < 25) {
+                SurplusHP = ((int)(System.Math.Ceiling(110 / (System.Convert.ToDouble(Attack) - 5)) - 1)) * (25 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 5 && System.Convert.ToInt32(Attack) < 115 && System.Convert.ToInt32(Defind) >= 25 || System.Convert.ToInt32(Attack) >= 115) {
+            if (Attack > 5 && Attack < 115 && Defind >= 25 || Attack >= 115) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 5) {
+            if (Attack <= 5) {
                 SurplusHP = 999999;
             }
         }        
         if (MonsterNum == 29) {
-            if (System.Convert.ToInt32(Attack) > 20 && System.Convert.ToInt32(Attack) < 170 && System.Convert.ToInt32(Defind) < 40) {
-                SurplusHP = ((int)(System.Math.Ceiling(150 / (System.Convert.ToDouble(Attack) - 20)) - 1)) * (40 - System.Convert.ToInt32(Defind));
+            if (Attack > 20 && Attack < 170 && Defind < 40) {
+                SurplusHP = ((int)(System.Math.Ceiling(150 / (System.Convert.ToDouble(Attack) - 20)) - 1)) * (40 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 20 && System.Convert.ToInt32(Attack) < 170 && System.Convert.ToInt32(Defind) >= 40 || System.Convert.ToInt32(Attack) >= 170) {
+            if (Attack > 20 && Attack < 170 && Defind >= 40 || Attack >= 170) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 20) {
+            if (Attack <= 20) {
                 SurplusHP = 999999;
             }
         }        
         if (MonsterNum == 30) {
-            if (System.Convert.ToInt32(Attack) > 110 && System.Convert.ToInt32(Attack) < 210 && System.Convert.ToInt32(Defind) < 200) {
-                SurplusHP = ((int)(System.Math.Ceiling(100 / (System.Convert.ToDouble(Attack) - 110)) - 1)) * (200 - System.Convert.ToInt32(Defind));
+            if (Attack > 110 && Attack < 210 && Defind < 200) {
+                SurplusHP = ((int)(System.Math.Ceiling(100 / (System.Convert.ToDouble(Attack) - 110)) - 1)) * (200 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 110 && System.Convert.ToInt32(Attack) < 210 && System.Convert.ToInt32(Defind) >= 200 || System.Convert.ToInt32(Attack) >= 210) {
+            if (Attack > 110 && Attack < 210 && Defind >= 200 || Attack >= 210) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 110) {
+            if (Attack <= 110) {
                 SurplusHP = 999999;
             }
         }        
         if (MonsterNum == 31) {
-            if (System.Convert.ToInt32(Attack) > 70 && System.Convert.ToInt32(Attack) < 320 && System.Convert.ToInt32(Defind) < 120) {
-                SurplusHP = ((int)(System.Math.Ceiling(250 / (System.Convert.ToDouble(Attack) - 70)) - 1)) * (120 - System.Convert.ToInt32(Defind));
+            if (Attack > 70 && Attack < 320 && Defind < 120) {
+                SurplusHP = ((int)(System.Math.Ceiling(250 / (System.Convert.ToDouble(Attack) - 70)) - 1)) * (120 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 70 && System.Convert.ToInt32(Attack) < 320 && System.Convert.ToInt32(Defind) >= 120 || System.Convert.ToInt32(Attack) >= 320) {
+            if (Attack > 70 && Attack < 320 && Defind >= 120 || Attack >= 320) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 70) {
+            if (Attack <= 70) {
                 SurplusHP = 999999;
             }
         }
         if (MonsterNum == 32) {
-            if (System.Convert.ToInt32(Attack) > 260 && System.Convert.ToInt32(Attack) < 760 && System.Convert.ToInt32(Defind) < 400) {
-                SurplusHP = ((int)(System.Math.Ceiling(500 / (System.Convert.ToDouble(Attack) - 260)) - 1)) * (400 - System.Convert.ToInt32(Defind));
+            if (Attack > 260 && Attack < 760 && Defind < 400) {
+                SurplusHP = ((int)(System.Math.Ceiling(500 / (System.Convert.ToDouble(Attack) - 260)) - 1)) * (400 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 260 && System.Convert.ToInt32(Attack) < 760 && System.Convert.ToInt32(Defind) >= 400 || System.Convert.ToInt32(Attack) >= 760) {
+            if (Attack > 260 && Attack < 760 && Defind >= 400 || Attack >= 760) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 260) {
+            if (Attack <= 260) {
                 SurplusHP = 999999;
             }
         }        
         if (MonsterNum == 33) {
-            if (System.Convert.ToInt32(Attack) > 65 && System.Convert.ToInt32(Attack) < 565 && System.Convert.ToInt32(Defind) < 115) {
-                SurplusHP = ((int)(System.Math.Ceiling(500 / (System.Convert.ToDouble(Attack) - 65)) - 1)) * (115 - System.Convert.ToInt32(Defind));
+            if (Attack > 65 && Attack < 565 && Defind < 115) {
+                SurplusHP = ((int)(System.Math.Ceiling(500 / (System.Convert.ToDouble(Attack) - 65)) - 1)) * (115 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 65 && System.Convert.ToInt32(Attack) < 565 && System.Convert.ToInt32(Defind) >= 115 || System.Convert.ToInt32(Attack) >= 565) {
+            if (Attack > 65 && Attack < 565 && Defind >= 115 || Attack >= 565) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 65) {
+            if (Attack <= 65) {
                 SurplusHP = 999999;
             }
         }        
         if (MonsterNum == 34) {
-            if (System.Convert.ToInt32(Attack) > 100 && System.Convert.ToInt32(Attack) < 900 && System.Convert.ToInt32(Defind) < 250) {
-                SurplusHP = ((int)(System.Math.Ceiling(800 / (System.Convert.ToDouble(Attack) - 100)) - 1)) * (250 - System.Convert.ToInt32(Defind));
+            if (Attack > 100 && Attack < 900 && Defind < 250) {
+                SurplusHP = ((int)(System.Math.Ceiling(800 / (System.Convert.ToDouble(Attack) - 100)) - 1)) * (250 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 100 && System.Convert.ToInt32(Attack) < 900 && System.Convert.ToInt32(Defind) >= 250 || System.Convert.ToInt32(Attack) >= 900) {
+            if (Attack > 100 && Attack < 900 && Defind >= 250 || Attack >= 900) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 100) {
+            if (Attack <= 100) {
                 SurplusHP = 999999;
             }
         }        
         if (MonsterNum == 35) {
-            if (System.Convert.ToInt32(Attack) > 400 && System.Convert.ToInt32(Attack) < 1650 && System.Convert.ToInt32(Defind) < 500) {
-                SurplusHP = ((int)(System.Math.Ceiling(1250 / (System.Convert.ToDouble(Attack) - 400)) - 1)) * (500 - System.Convert.ToInt32(Defind));
+            if (Attack > 400 && Attack < 1650 && Defind < 500) {
+                SurplusHP = ((int)(System.Math.Ceiling(1250 / (System.Convert.ToDouble(Attack) - 400)) - 1)) * (500 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 400 && System.Convert.ToInt32(Attack) < 1650 && System.Convert.ToInt32(Defind) >= 500 || System.Convert.ToInt32(Attack) >= 1650) {
+            if (Attack > 400 && Attack < 1650 && Defind >= 500 || Attack >= 1650) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 400) {
+            if (Attack <= 400) {
                 SurplusHP = 999999;
             }
         }
         if (MonsterNum == 36) {
-            if (System.Convert.ToInt32(Attack) > 590 && System.Convert.ToInt32(Attack) < 2590 && System.Convert.ToInt32(Defind) < 680) {
-                SurplusHP = ((int)(System.Math.Ceiling(2000 / (System.Convert.ToDouble(Attack) - 590)) - 1)) * (680 - System.Convert.ToInt32(Defind));
+            if (Attack > 590 && Attack < 2590 && Defind < 680) {
+                SurplusHP = ((int)(System.Math.Ceiling(2000 / (System.Convert.ToDouble(Attack) - 590)) - 1)) * (680 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 590 && System.Convert.ToInt32(Attack) < 2590 && System.Convert.ToInt32(Defind) >= 680 || System.Convert.ToInt32(Attack) >= 2590) {
+            if (Attack > 590 && Attack < 2590 && Defind >= 680 || Attack >= 2590) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 590) {
+            if (Attack <= 590) {
                 SurplusHP = 999999;
             }
         }
         if (MonsterNum == 37) {
-            if (System.Convert.ToInt32(Attack) > 1133 && System.Convert.ToInt32(Attack) < 4466 && System.Convert.ToInt32(Defind) < 1200) {
-                SurplusHP = ((int)(System.Math.Ceiling(3333 / (System.Convert.ToDouble(Attack) - 1133)) - 1)) * (1200 - System.Convert.ToInt32(Defind));
+            if (Attack > 1133 && Attack < 4466 && Defind < 1200) {
+                SurplusHP = ((int)(System.Math.Ceiling(3333 / (System.Convert.ToDouble(Attack) - 1133)) - 1)) * (1200 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 1133 && System.Convert.ToInt32(Attack) < 4466 && System.Convert.ToInt32(Defind) >= 1200 || System.Convert.ToInt32(Attack) >= 4466) {
+            if (Attack > 1133 && Attack < 4466 && Defind >= 1200 || Attack >= 4466) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 1133) {
+            if (Attack <= 1133) {
                 SurplusHP = 999999;
             }
         }        
         
         if (MonsterNum == 38) {
-            if (System.Convert.ToInt32(Attack) > 200 && System.Convert.ToInt32(Attack) < 1050 && System.Convert.ToInt32(Defind) < 350) {
-                SurplusHP = ((int)(System.Math.Ceiling(850 / (System.Convert.ToDouble(Attack) - 200)) - 1)) * (350 - System.Convert.ToInt32(Defind));
+            if (Attack > 200 && Attack < 1050 && Defind < 350) {
+                SurplusHP = ((int)(System.Math.Ceiling(850 / (System.Convert.ToDouble(Attack) - 200)) - 1)) * (350 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 200 && System.Convert.ToInt32(Attack) < 1050 && System.Convert.ToInt32(Defind) >= 350 || System.Convert.ToInt32(Attack) >= 1050) {
+            if (Attack > 200 && Attack < 1050 && Defind >= 350 || Attack >= 1050) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 200) {
+            if (Attack <= 200) {
                 SurplusHP = 999999;
             }
         }        
         if (MonsterNum == 39) {
-            if (System.Convert.ToInt32(Attack) > 650 && System.Convert.ToInt32(Attack) < 1550 && System.Convert.ToInt32(Defind) < 750) {
-                SurplusHP = ((int)(System.Math.Ceiling(900 / (System.Convert.ToDouble(Attack) - 650)) - 1)) * (750 - System.Convert.ToInt32(Defind));
+            if (Attack > 650 && Attack < 1550 && Defind < 750) {
+                SurplusHP = ((int)(System.Math.Ceiling(900 / (System.Convert.ToDouble(Attack) - 650)) - 1)) * (750 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 650 && System.Convert.ToInt32(Attack) < 1550 && System.Convert.ToInt32(Defind) >= 750 || System.Convert.ToInt32(Attack) >= 1550) {
+            if (Attack > 650 && Attack < 1550 && Defind >= 750 || Attack >= 1550) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 650) {
+            if (Attack <= 650) {
                 SurplusHP = 999999;
             }
         }
         if (MonsterNum == 40) {
-            if (System.Convert.ToInt32(Attack) > 1000 && System.Convert.ToInt32(Attack) < 16000 && System.Convert.ToInt32(Defind) < 1000) {
-                SurplusHP = ((int)(System.Math.Ceiling(15000 / (System.Convert.ToDouble(Attack) - 1000)) - 1)) * (1000 - System.Convert.ToInt32(Defind));
+            if (Attack > 1000 && Attack < 16000 && Defind < 1000) {
+                SurplusHP = ((int)(System.Math.Ceiling(15000 / (System.Convert.ToDouble(Attack) - 1000)) - 1)) * (1000 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 1000 && System.Convert.ToInt32(Attack) < 16000 && System.Convert.ToInt32(Defind) >= 1000 || System.Convert.ToInt32(Attack) >= 16000) {
+            if (Attack > 1000 && Attack < 16000 && Defind >= 1000 || Attack >= 16000) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 1000) {
+            if (Attack <= 1000) {
                 SurplusHP = 999999;
             }
         }        
         if (MonsterNum == 41) {
-            if (System.Convert.ToInt32(Attack) > 1050 && System.Convert.ToInt32(Attack) < 4150 && System.Convert.ToInt32(Defind) < 1150) {
-                SurplusHP = ((int)(System.Math.Ceiling(3100 / (System.Convert.ToDouble(Attack) - 1050)) - 1)) * (1150 - System.Convert.ToInt32(Defind));
+            if (Attack > 1050 && Attack < 4150 && Defind < 1150) {
+                SurplusHP = ((int)(System.Math.Ceiling(3100 / (System.Convert.ToDouble(Attack) - 1050)) - 1)) * (1150 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 1050 && System.Convert.ToInt32(Attack) < 4150 && System.Convert.ToInt32(Defind) >= 1150 || System.Convert.ToInt32(Attack) >= 4150) {
+            if (Attack > 1050 && Attack < 4150 && Defind >= 1150 || Attack >= 4150) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 1050) {
+            if (Attack <= 1050) {
                 SurplusHP = 999999;
             }
         }
         if (MonsterNum == 42) {
-            if (System.Convert.ToInt32(Attack) > 125 && System.Convert.ToInt32(Attack) < 825 && System.Convert.ToInt32(Defind) < 250) {
-                SurplusHP = ((int)(System.Math.Ceiling(700 / (System.Convert.ToDouble(Attack) - 125)) - 1)) * (250 - System.Convert.ToInt32(Defind));
+            if (Attack > 125 && Attack < 825 && Defind < 250) {
+                SurplusHP = ((int)(System.Math.Ceiling(700 / (System.Convert.ToDouble(Attack) - 125)) - 1)) * (250 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 125 && System.Convert.ToInt32(Attack) < 825 && System.Convert.ToInt32(Defind) >= 250 || System.Convert.ToInt32(Attack) >= 825) {
+            if (Attack > 125 && Attack < 825 && Defind >= 250 || Attack >= 825) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 125) {
+            if (Attack <= 125) {
                 SurplusHP = 999999;
             }
         }
         if (MonsterNum == 43) {
-            if (System.Convert.ToInt32(Attack) > 1500 && System.Convert.ToInt32(Attack) < 31500 && System.Convert.ToInt32(Defind) < 1700) {
-                SurplusHP = ((int)(System.Math.Ceiling(30000 / (System.Convert.ToDouble(Attack) - 1500)) - 1)) * (1700 - System.Convert.ToInt32(Defind));
+            if (Attack > 1500 && Attack < 31500 && Defind < 1700) {
+                SurplusHP = ((int)(System.Math.Ceiling(30000 / (System.Convert.ToDouble(Attack) - 1500)) - 1)) * (1700 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 1500 && System.Convert.ToInt32(Attack) < 31500 && System.Convert.ToInt32(Defind) >= 1700 || System.Convert.ToInt32(Attack) >= 31500) {
+            if (Attack > 1500 && Attack < 31500 && Defind >= 1700 || Attack >= 31500) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 1500) {
+            if (Attack <= 1500) {
                 SurplusHP = 999999;
             }
         }        
         if (MonsterNum == 44) {
-            if (System.Convert.ToInt32(Attack) > 3000 && System.Convert.ToInt32(Attack) < 63000 && System.Convert.ToInt32(Defind) < 3400) {
-                SurplusHP = ((int)(System.Math.Ceiling(60000 / (System.Convert.ToDouble(Attack) - 3000)) - 1)) * (3400 - System.Convert.ToInt32(Defind));
+            if (Attack > 3000 && Attack < 63000 && Defind < 3400) {
+                SurplusHP = ((int)(System.Math.Ceiling(60000 / (System.Convert.ToDouble(Attack) - 3000)) - 1)) * (3400 - Defind);
             }
-            if (System.Convert.ToInt32(Attack) > 3000 && System.Convert.ToInt32(Attack) < 63000 && System.Convert.ToInt32(Defind) >= 3400 || System.Convert.ToInt32(Attack) >= 63000) {
+            if (Attack > 3000 && Attack < 63000 && Defind >= 3400 || Attack >= 63000) {
                 SurplusHP = 0;
             }
-            if (System.Convert.ToInt32(Attack) <= 3000) {
+            if (Attack <= 3000) {
                 SurplusHP = 999999;
             }
         }
