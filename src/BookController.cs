@@ -734,12 +734,10 @@ public class BookController : MonoBehaviour {
 				transform.position = curPosition;
 			}
 			if (transform.position.y < 0){
-					Vector3 po = new Vector3(transform.position.x, 0, transform.position.z);
-					transform.position = po;
+					transform.position = new Vector3(transform.position.x, 0, transform.position.z);
 			}
 			if (transform.position.y > 840){
-				Vector3 po = new Vector3(transform.position.x, 840, transform.position.z);
-				transform.position = po;
+				transform.position = new Vector3(transform.position.x, 840, transform.position.z);
 			}
 
 			// Waits a physics step so the loop does not spin forever within a single frame.
